@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FPS_CannonLauncher : MonoBehaviour {
+
+	public bool isFiring;
+}
