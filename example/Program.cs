@@ -49,12 +49,23 @@ public static class Program
 					else
 						receiver.SendMessage(word[2]);
 					break;
+				case "hit":
+					GameObject[] balls = GameObject.FindGameObjectsWithTag("CannonBall");
+					GameObject target = GameObject.Find(word[1]);
+					if (balls.Length == 0 || target == null)
+						output.WriteLine(balls.Length == 0 ? "no cannon ball in the scene" : "no object " + word[1]);
+					else
+					{
+						Engine.Collide(target, balls[balls.Length - 1]);
+						Engine.Frame();
+					}
+					break;
 				case "look":
 					foreach (string drawn in Engine.Drawn)
 						output.WriteLine(drawn);
 					break;
 				default:
-					output.WriteLine("unknown command " + word[0] + " (tap X Y, swipe DX DY, key escape|menu, wait S, send NAME METHOD, look)");
+					output.WriteLine("unknown command " + word[0] + " (tap X Y, swipe DX DY, key escape|menu, wait S, send NAME METHOD, hit NAME, look)");
 					break;
 			}
 		}
@@ -97,10 +108,16 @@ public static class Program
 				LevelSet levelSet = set.AddComponent<LevelSet>();
 				levelSet.TotalNumBarrels = 1 + stage % 3;
 				for (int barrel = 1; barrel <= levelSet.TotalNumBarrels; barrel++)
-					Engine.Prefab("Barrel" + barrel, "Barrel", set);
+					Engine.Prefab("Barrel" + barrel, "Barrel", set).AddComponent<Barrel>();
 				typeof(GameSystem).GetField(set.name).SetValue(game, set);
 			}
-			Script<FPS_CannonLauncher>("CannonLauncher");
+			Script<FPS_CannonLauncher>("CannonLauncher").CannonBall = Engine.Prefab("CannonBall", "CannonBall");
+			// The edition's overlay, from the carrier that the level select hands on.
+			string version = (GameObject.Find("LevelCarrier")?.GetComponent(typeof(LevelCarrier)) as LevelCarrier)?.GameVersion;
+			if (version == "AR")
+				Script<MainGUI>();
+			if (version == "nonAR")
+				Script<HelpScript_regular>().isFirstRun = true;
 		});
 		Engine.RegisterScene("Win_30_Screen", () => Script<HardwareButtons>());
 		Engine.RegisterScene("LiteVersionEnd_Screen", () =>

@@ -10,6 +10,7 @@ public class LevelCarrier : MonoBehaviour {
 	public int AmmoToUse;
 	
 	void Awake(){
+		DontDestroyOnLoad(gameObject);
 		getUnlockedLevel();
 	}
 	

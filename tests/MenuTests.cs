@@ -60,6 +60,8 @@ public class MenuTests : GameTest
 
 		Assert.Contains("Button UnLockedIcon3 390,276 64x64\nButton UnLockedIcon1 454,276 64x64\nButton LockedIcon 518,276 64x64", output);
 		Assert.Single(Regex.Matches(output, "scene Level_Loader_01"));
+		Assert.Equal(2, Script<LevelCarrier>("LevelCarrier").LevelToPlay);
+		Assert.Equal("nonAR", Script<LevelCarrier>("LevelCarrier").GameVersion);
 		Assert.Null(GameObject.Find("MenuMusic"));
 		Assert.Null(GameObject.Find("IntroSet"));
 	}
