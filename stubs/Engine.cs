@@ -12,7 +12,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float FrameSeconds = 0.02f;
+		internal const float FrameSeconds = 0.02f;
 
 		internal static TextWriter output = Console.Out;
 		internal static List<GameObject> roots = new List<GameObject>();
