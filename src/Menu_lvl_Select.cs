@@ -127,15 +127,16 @@ public class Menu_lvl_Select : MonoBehaviour {
 		UnlockedLevelNumber = lc.CurrentUnlockedLevels;
 		lc.LevelToPlay = 0;
 		// A count of zero unlocked levels is treated as a fresh profile, so the ammo tier, chosen
-		// ammo and unlock-notice flags are cleared. GetShotTypeUnlocks has already run above, so
-		// the fields it filled keep the values read before this reset. GetSavedAmmoType runs after
-		// it and reads the cleared ammo type.
+		// ammo and unlock-notice flags are cleared. GetShotTypeUnlocks then reads them again, so
+		// this visit uses the cleared values. GetSavedAmmoType runs after it and reads the cleared
+		// ammo type.
 		if(UnlockedLevelNumber == 0){
 			PlayerPrefs.SetInt("ShotTypeUnlocks", 0);
 			PlayerPrefs.SetInt("SavedAmmoType", 0);
 			PlayerPrefs.SetInt("UnlockShown1", 0);
 			PlayerPrefs.SetInt("UnlockShown2", 0);
 			PlayerPrefs.SetInt("UnlockShown3", 0);
+			GetShotTypeUnlocks();
 		}
 		GetSavedAmmoType();
 		CheckForCannonUnlocks();
@@ -1732,10 +1733,10 @@ public class Menu_lvl_Select : MonoBehaviour {
 		for (var levelIndex = 0; levelIndex <= 30; levelIndex += 1){
 		// This builds keys in the same form as GetLevelScores: "LevelScore0" followed by the
 		// number, so level 12 uses "LevelScore012". The ammo tier is set to the same number as the
-		// scores.
+		// scores, up to the top tier of 2.
 		PlayerPrefs.SetInt("LevelScore0" + levelIndex, cheat_LevelScoreNumber);
 		}
-		PlayerPrefs.SetInt("ShotTypeUnlocks", cheat_LevelScoreNumber);
+		PlayerPrefs.SetInt("ShotTypeUnlocks", cheat_LevelScoreNumber > 2 ? 2 : cheat_LevelScoreNumber);
 		print(">>CHEAT LEVEL SCORES HAS BEEN USED, LEVEL: "+cheat_LevelScoreNumber);
 	}
 	public virtual void  Cheat_LevelUnlocks (){

@@ -38,6 +38,13 @@ public class MenuTests : GameTest
 	[Fact]
 	public void AmmoNoticeShowsOnceForEachTier()
 	{
+		// With no level unlocked the profile is fresh, so an ammo tier left in the store is cleared.
+		PlayerPrefs.SetInt("ShotTypeUnlocks", 1);
+		string fresh = Play(LevelSelect + "look\ntap 640 300\nwait 0.02\nlook");
+		Assert.DoesNotContain("Unlocked!", fresh);
+		Assert.Contains("Button ShotLocked 781,470 45x45", fresh);
+		Assert.Equal(0, PlayerPrefs.GetInt("UnlockShown1"));
+
 		PlayerPrefs.SetInt("UnlockedLevel", 1);
 		PlayerPrefs.SetInt("ShotTypeUnlocks", 1);
 
@@ -187,6 +194,13 @@ public class MenuTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("LevelScore012"));
 		Assert.Equal(2, PlayerPrefs.GetInt("LevelScore030"));
 		Assert.Equal(2, PlayerPrefs.GetInt("ShotTypeUnlocks"));
+
+		// Three medals on every level give the top tier, 2, whose three ammo slots are drawn.
+		Menu_lvl_Select menu = Script<Menu_lvl_Select>("Menu_lvl_Select");
+		menu.cheat_LevelScoreNumber = 3;
+		menu.Cheat_LevelScores();
+		PlayerPrefs.SetInt("UnlockedLevel", 1);
+		Assert.Contains("Button ShotUnLockedIcon3 846,470 45x45", Play(Classic + "look"));
 	}
 
 	[Fact]
