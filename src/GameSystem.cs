@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.InteropServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -560,11 +558,11 @@ public class GameSystem : MonoBehaviour
 	/// </summary>
 	public virtual void SetLevelScore()
 	{
-		int @int = PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelScore0", LevelNumber));
+		int @int = PlayerPrefs.GetInt("LevelScore0" + LevelNumber);
 		if (CurrentLevelScore >= @int)
 		{
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("LevelScore0", LevelNumber), CurrentLevelScore);
-			print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("LevelScore0", LevelNumber), ": "), CurrentLevelScore));
+			PlayerPrefs.SetInt("LevelScore0" + LevelNumber, CurrentLevelScore);
+			print("LevelScore0" + LevelNumber + ": " + CurrentLevelScore);
 		}
 		else
 		{
@@ -584,7 +582,7 @@ public class GameSystem : MonoBehaviour
 		if (CurrentUnlockedLevels < LevelNumber)
 		{
 			PlayerPrefs.SetInt("UnlockedLevel", LevelNumber);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("LevelScore0", LevelNumber), 0);
+			PlayerPrefs.SetInt("LevelScore0" + LevelNumber, 0);
 		}
 	}
 
