@@ -220,13 +220,12 @@ public class GameSystem : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		if (GameState == "Paused")
 		{
 			GUI.skin = pyrateSkin;
 			// Setting isFiring true while paused keeps the launcher from firing.
-			FPS_CannonLauncher fPS_CannonLauncher = (FPS_CannonLauncher)LauncherObject.gameObject.GetComponent(typeof(FPS_CannonLauncher));
-			fPS_CannonLauncher.isFiring = true;
+			FPS_CannonLauncher launcher = (FPS_CannonLauncher)LauncherObject.gameObject.GetComponent(typeof(FPS_CannonLauncher));
+			launcher.isFiring = true;
 			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), Blackout);
 			if (GUI.Button(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 80, 300f, 50f), "Quit?"))
 			{
@@ -253,8 +252,7 @@ public class GameSystem : MonoBehaviour
 			GUI.skin = pyrateSkin;
 			GUI.DrawTexture(new Rect(Screen.width - 160, 0f, 160f, 64f), LevelBg);
 			GUI.Box(new Rect(Screen.width - 190, 14f, 150f, 100f), "Level: " + LevelNumber);
-			// flag is always true, so this tests whether the out-of-ammo state has been reached.
-			if (hasGameEnded == flag)
+			if (hasGameEnded)
 			{
 				if (GUI.Button(new Rect(Screen.width / 2 - 165, Screen.height / 2 - 80, 350f, 50f), "Avast! Out of Ammo. Try Again?"))
 				{
@@ -262,8 +260,8 @@ public class GameSystem : MonoBehaviour
 					// and firing is enabled again before the reload.
 					LevelCarrier levelCarrier = (LevelCarrier)LevelCarrierObject.gameObject.GetComponent(typeof(LevelCarrier));
 					levelCarrier.LevelToPlay = LevelNumber;
-					FPS_CannonLauncher fPS_CannonLauncher2 = (FPS_CannonLauncher)LauncherObject.gameObject.GetComponent(typeof(FPS_CannonLauncher));
-					fPS_CannonLauncher2.isFiring = false;
+					FPS_CannonLauncher launcher = (FPS_CannonLauncher)LauncherObject.gameObject.GetComponent(typeof(FPS_CannonLauncher));
+					launcher.isFiring = false;
 					StartCoroutine(LoadNewLevel());
 					hasGameEnded = false;
 				}
@@ -311,29 +309,20 @@ public class GameSystem : MonoBehaviour
 	{
 		isLoading = true;
 		ShotNumber = 3;
-		GameObject[] respawns = GameObject.FindGameObjectsWithTag("Barrel");
-		int num = 0;
-		GameObject[] array = respawns;
-		int length = array.Length;
-		for (; num < length; num++)
+		GameObject[] barrels = GameObject.FindGameObjectsWithTag("Barrel");
+		foreach (GameObject barrel in barrels)
 		{
-			UnityEngine.Object.Destroy(array[num]);
+			UnityEngine.Object.Destroy(barrel);
 		}
 		GameObject[] cannonballs = GameObject.FindGameObjectsWithTag("CannonBall");
-		int num2 = 0;
-		GameObject[] array2 = cannonballs;
-		int length2 = array2.Length;
-		for (; num2 < length2; num2++)
+		foreach (GameObject cannonball in cannonballs)
 		{
-			UnityEngine.Object.Destroy(array2[num2]);
+			UnityEngine.Object.Destroy(cannonball);
 		}
 		GameObject[] levels = GameObject.FindGameObjectsWithTag("Level");
-		int num3 = 0;
-		GameObject[] array3 = levels;
-		int length3 = array3.Length;
-		for (; num3 < length3; num3++)
+		foreach (GameObject level in levels)
 		{
-			UnityEngine.Object.Destroy(array3[num3]);
+			UnityEngine.Object.Destroy(level);
 		}
 		// Destroy takes effect at the end of the frame; the one-second wait lets the old objects
 		// go before the new set appears at LevelSpawn.
@@ -558,8 +547,8 @@ public class GameSystem : MonoBehaviour
 	/// </summary>
 	public virtual void SetLevelScore()
 	{
-		int @int = PlayerPrefs.GetInt("LevelScore0" + LevelNumber);
-		if (CurrentLevelScore >= @int)
+		int storedScore = PlayerPrefs.GetInt("LevelScore0" + LevelNumber);
+		if (CurrentLevelScore >= storedScore)
 		{
 			PlayerPrefs.SetInt("LevelScore0" + LevelNumber, CurrentLevelScore);
 			print("LevelScore0" + LevelNumber + ": " + CurrentLevelScore);
@@ -637,11 +626,7 @@ public class GameSystem : MonoBehaviour
 	public virtual IEnumerator UnPauseFireUnlock()
 	{
 		yield return new WaitForSeconds(1f);
-		FPS_CannonLauncher LauncherObjectScript1 = (FPS_CannonLauncher)LauncherObject.gameObject.GetComponent(typeof(FPS_CannonLauncher));
-		LauncherObjectScript1.isFiring = false;
-	}
-
-	public virtual void Main()
-	{
+		FPS_CannonLauncher launcher = (FPS_CannonLauncher)LauncherObject.gameObject.GetComponent(typeof(FPS_CannonLauncher));
+		launcher.isFiring = false;
 	}
 }
