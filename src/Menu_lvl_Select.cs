@@ -112,7 +112,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 		// This centres the 500-wide level rows, which are drawn from hSliderValue - 50. With a
 		// width of 1280 the value is 440, so a row spans 390 to 890 and its middle falls at 640,
 		// the middle of the screen.
-		hSliderValue = (int)(Screen.width / 2 - 200);
+		hSliderValue = Screen.width / 2 - 200;
 		MenuState = "default";
 		UnlockedLevelObject = GameObject.Find("LevelCarrier");
 		MenuMusicObject = GameObject.Find("MenuMusic");
@@ -197,11 +197,10 @@ public class Menu_lvl_Select : MonoBehaviour {
 					
 					if (inputX <= -4) {
 						inputX = 0;
-					// Screen.width - Screen.width - Screen.width is minus one screen width. Left
-					// swipes are allowed while hSliderValue is at least that, so with a width of
-					// 1280 starting at 440 the values go 440, -840, -2120 and then stop, which
-					// moves SlideState from 1 to 2 to 3 and no further.
-					if(hSliderValue >= (Screen.width - Screen.width - Screen.width)){
+					// Left swipes are allowed while hSliderValue is at least minus one screen
+					// width, so with a width of 1280 starting at 440 the values go 440, -840,
+					// -2120 and then stop, which moves SlideState from 1 to 2 to 3 and no further.
+					if(hSliderValue >= -Screen.width){
 						isMoving = true;
 							print("LeftSwipeDetected");
 							
@@ -217,7 +216,6 @@ public class Menu_lvl_Select : MonoBehaviour {
 
 	// Update is called once per frame
 	public virtual void Update (){
-		var quitAllowed = true;
 		if (Input.GetKeyDown("escape") || Input.GetKeyDown(KeyCode.Menu)){
 			// Leaving Options or lvlSelect sets isAbleToQuit to false before the default check
 			// below runs in the same frame. Without that, the key press that closes a submenu
@@ -234,9 +232,8 @@ public class Menu_lvl_Select : MonoBehaviour {
 					isAbleToQuit = false;
 					StartCoroutine(runQuitTimer());
 			}
-			// Quitting needs both the default menu and an expired one-second timer. quitAllowed is
-			// always true, so this simply tests isAbleToQuit.
-			if(MenuState == "default" && isAbleToQuit == quitAllowed){
+			// Quitting needs both the default menu and an expired one-second timer.
+			if(MenuState == "default" && isAbleToQuit){
 				StartCoroutine(runQuitTimer());
 				Application.Quit();
 				print("App Was quitted");
@@ -283,7 +280,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 	}
 
 	public virtual void  OnGUI (){
-		GUI.DrawTexture(new Rect((int)(Screen.width/2) - 300, 10, 600, 130), GameLogo, ScaleMode.ScaleToFit, true, 0);
+		GUI.DrawTexture(new Rect(Screen.width/2 - 300, 10, 600, 130), GameLogo, ScaleMode.ScaleToFit, true, 0);
 		if (MenuState == "default"){
 			// While the edition buttons are showing, swipes are blocked so they cannot move the
 			// hidden level pages.
@@ -295,18 +292,18 @@ public class Menu_lvl_Select : MonoBehaviour {
 			// and does not show again on later visits. The same applies to the second notice.
 			if (CurrentShotUnlock == 1 && ShotUnlockShown1 == 0){
 				PlayerPrefs.SetInt("UnlockShown1", 1);
-				GUI.Box(new Rect((int)(Screen.width/2) - 150, (int)(Screen.height/2)+80, 300, 35), "Grape Shot Ammo Unlocked!");
+				GUI.Box(new Rect(Screen.width/2 - 150, Screen.height/2+80, 300, 35), "Grape Shot Ammo Unlocked!");
 			}
 			if (CurrentShotUnlock == 2 && ShotUnlockShown2 == 0){
 				PlayerPrefs.SetInt("UnlockShown2", 1);
-				GUI.Box(new Rect((int)(Screen.width/2) - 150, (int)(Screen.height/2)+80, 300, 35), "Explosive Shot Ammo Unlocked!");
+				GUI.Box(new Rect(Screen.width/2 - 150, Screen.height/2+80, 300, 35), "Explosive Shot Ammo Unlocked!");
 			}
 			
 			GUI.skin = GUISkinForStyle;
 				// Both edition buttons reset the page to SlideState 1 and recentre hSliderValue,
 				// so level select always opens on the first level page whatever page was left
 				// before.
-				if (GUI.Button(new Rect((int)(Screen.width/2) - 150, (int)(Screen.height/2) - 80, 300, 50), "Classic Edition")){
+				if (GUI.Button(new Rect(Screen.width/2 - 150, Screen.height/2 - 80, 300, 50), "Classic Edition")){
 					iTweenEvent.GetEvent(CameraObject, "ZoomToGuns").Play();		
 					iTweenEvent.GetEvent(CameraObject, "TurnTwardShip").Play();
 					selectedGameVersion = "nonAR";
@@ -314,10 +311,10 @@ public class Menu_lvl_Select : MonoBehaviour {
 					isMoving = false;
 					MenuState = "lvlSelect";
 					SlideState = 1;
-					hSliderValue = (int)(Screen.width/2) - 200;
+					hSliderValue = Screen.width/2 - 200;
 				}
 				
-				if (GUI.Button(new Rect((int)(Screen.width/2) - 150, (int)(Screen.height/2) , 300, 50), "Augmented Reality Edition")){
+				if (GUI.Button(new Rect(Screen.width/2 - 150, Screen.height/2 , 300, 50), "Augmented Reality Edition")){
 					iTweenEvent.GetEvent(CameraObject, "ZoomToGuns").Play();		
 					iTweenEvent.GetEvent(CameraObject, "TurnTwardShip").Play();
 					selectedGameVersion = "AR";
@@ -325,7 +322,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 					isMoving = false;
 					MenuState = "lvlSelect";
 					SlideState = 1;
-					hSliderValue = (int)(Screen.width/2) - 200;
+					hSliderValue = Screen.width/2 - 200;
 				}
 		}
 		
@@ -334,7 +331,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 			GUI.skin = GUISkinForStyle;
 			// The three tilt choices store 0, 0.75 or 0.9 through SetSwagger, then return to level
 			// select.
-			if (GUI.Button(new Rect((int)(Screen.width/2) - 325, (int)(Screen.height/2) - 90, 200, 163), Device_Flat)){
+			if (GUI.Button(new Rect(Screen.width/2 - 325, Screen.height/2 - 90, 200, 163), Device_Flat)){
 				SwaggerAngle = 0.0f;
 				SetSwagger();
 				isMoving = false;
@@ -342,7 +339,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 				SlideState = 1;
 				
 			}
-			if (GUI.Button(new Rect((int)(Screen.width/2) - 100, (int)(Screen.height/2) - 90, 200, 163), Device_Angled)){
+			if (GUI.Button(new Rect(Screen.width/2 - 100, Screen.height/2 - 90, 200, 163), Device_Angled)){
 				SwaggerAngle = 0.75f;
 				SetSwagger();
 				isMoving = false;
@@ -351,7 +348,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 				
 			}
 			
-			if (GUI.Button(new Rect((int)(Screen.width/2) + 125, (int)(Screen.height/2) - 90, 200, 163), Device_Upright)){
+			if (GUI.Button(new Rect(Screen.width/2 + 125, Screen.height/2 - 90, 200, 163), Device_Upright)){
 				SwaggerAngle = 0.9f;
 				SetSwagger();
 				isMoving = false;
@@ -367,62 +364,62 @@ public class Menu_lvl_Select : MonoBehaviour {
 				if (selectedGameVersion == "nonAR"){
 					// This recentres the slide before entering Options, so returning from Options
 					// lands on the first level page.
-					if (GUI.Button(new Rect((int)(Screen.width/2) - 250, (int)(Screen.height/2) + 110, 300, 45), "Tilt Options")){
+					if (GUI.Button(new Rect(Screen.width/2 - 250, Screen.height/2 + 110, 300, 45), "Tilt Options")){
 						isMoving = false;
 						MenuState = "Options";
 						SlideState = 1;
-						hSliderValue = (int)(Screen.width/2) - 200;
+						hSliderValue = Screen.width/2 - 200;
 					}
 				}
 				
 				// CurrentShotUnlock sets how many of the three ammo slots can be chosen, from 0 to
 				// 2. Locked slots are still drawn as buttons but do nothing when tapped.
 				if (CurrentShotUnlock == 0){
-					if(GUI.Button(new Rect((int)(Screen.width/2) + 76, (int)(Screen.height/2) + 110, 45, 45), ShotUnLockedIcon1)){
+					if(GUI.Button(new Rect(Screen.width/2 + 76, Screen.height/2 + 110, 45, 45), ShotUnLockedIcon1)){
 						PlayerPrefs.SetInt("SavedAmmoType", 0);
 						LevelCarrier lc = (LevelCarrier)UnlockedLevelObject.gameObject.GetComponent(typeof(LevelCarrier));
 						lc.AmmoToUse = 0;
 						selectedAmmo = 0;
 					}
-					if(GUI.Button(new Rect((int)(Screen.width/2) + 141, (int)(Screen.height/2) + 110, 45, 45), ShotLocked))
+					if(GUI.Button(new Rect(Screen.width/2 + 141, Screen.height/2 + 110, 45, 45), ShotLocked))
 					{	
 					}
-					if(GUI.Button(new Rect((int)(Screen.width/2) + 206, (int)(Screen.height/2) + 110, 45, 45), ShotLocked))
+					if(GUI.Button(new Rect(Screen.width/2 + 206, Screen.height/2 + 110, 45, 45), ShotLocked))
 					{
 					}
 				}
 				if (CurrentShotUnlock == 1){
-					if(GUI.Button(new Rect((int)(Screen.width/2) + 76, (int)(Screen.height/2) + 110, 45, 45), ShotUnLockedIcon1)){
+					if(GUI.Button(new Rect(Screen.width/2 + 76, Screen.height/2 + 110, 45, 45), ShotUnLockedIcon1)){
 						PlayerPrefs.SetInt("SavedAmmoType", 0);
 						LevelCarrier lc = (LevelCarrier)UnlockedLevelObject.gameObject.GetComponent(typeof(LevelCarrier));
 						lc.AmmoToUse = 0;
 						selectedAmmo = 0;
 					}
-					if(GUI.Button(new Rect((int)(Screen.width/2) + 141, (int)(Screen.height/2) + 110, 45, 45), ShotUnLockedIcon2))
+					if(GUI.Button(new Rect(Screen.width/2 + 141, Screen.height/2 + 110, 45, 45), ShotUnLockedIcon2))
 					{	
 						PlayerPrefs.SetInt("SavedAmmoType", 1);
 						LevelCarrier lc = (LevelCarrier)UnlockedLevelObject.gameObject.GetComponent(typeof(LevelCarrier));
 						lc.AmmoToUse = 1;
 						selectedAmmo = 1;
 					}
-					if(GUI.Button(new Rect((int)(Screen.width/2) + 206, (int)(Screen.height/2) + 110, 45, 45), ShotLocked)){
+					if(GUI.Button(new Rect(Screen.width/2 + 206, Screen.height/2 + 110, 45, 45), ShotLocked)){
 					}
 				}
 				if (CurrentShotUnlock == 2){
-					if(GUI.Button(new Rect((int)(Screen.width/2) + 76, (int)(Screen.height/2) + 110, 45, 45), ShotUnLockedIcon1)){
+					if(GUI.Button(new Rect(Screen.width/2 + 76, Screen.height/2 + 110, 45, 45), ShotUnLockedIcon1)){
 						PlayerPrefs.SetInt("SavedAmmoType", 0);
 						LevelCarrier lc = (LevelCarrier)UnlockedLevelObject.gameObject.GetComponent(typeof(LevelCarrier));
 						lc.AmmoToUse = 0;
 						selectedAmmo = 0;
 					}
-					if(GUI.Button(new Rect((int)(Screen.width/2) + 141, (int)(Screen.height/2) + 110, 45, 45), ShotUnLockedIcon2))
+					if(GUI.Button(new Rect(Screen.width/2 + 141, Screen.height/2 + 110, 45, 45), ShotUnLockedIcon2))
 					{	
 						PlayerPrefs.SetInt("SavedAmmoType", 1);
 						LevelCarrier lc = (LevelCarrier)UnlockedLevelObject.gameObject.GetComponent(typeof(LevelCarrier));
 						lc.AmmoToUse = 1;
 						selectedAmmo = 1;
 					}
-					if(GUI.Button(new Rect((int)(Screen.width/2) + 206, (int)(Screen.height/2) + 110, 45, 45), ShotUnLockedIcon3))
+					if(GUI.Button(new Rect(Screen.width/2 + 206, Screen.height/2 + 110, 45, 45), ShotUnLockedIcon3))
 					{	
 						PlayerPrefs.SetInt("SavedAmmoType", 2);
 						LevelCarrier lc = (LevelCarrier)UnlockedLevelObject.gameObject.GetComponent(typeof(LevelCarrier));
@@ -433,38 +430,38 @@ public class Menu_lvl_Select : MonoBehaviour {
 				
 				// The highlight is drawn after the ammo buttons so it appears on top of the
 				// selected slot. The slot positions here must match the button rectangles above.
-				if (selectedAmmo == 0){GUI.DrawTexture(new Rect((int)(Screen.width/2) + 76, (int)(Screen.height/2) + 110, 45, 45), buttonHighlight, ScaleMode.ScaleToFit, true, 0);}
-				if (selectedAmmo == 1){GUI.DrawTexture(new Rect((int)(Screen.width/2) + 141, (int)(Screen.height/2) + 110, 45, 45), buttonHighlight, ScaleMode.ScaleToFit, true, 0);}
-				if (selectedAmmo == 2){GUI.DrawTexture(new Rect((int)(Screen.width/2) + 206, (int)(Screen.height/2) + 110, 45, 45), buttonHighlight, ScaleMode.ScaleToFit, true, 0);}
+				if (selectedAmmo == 0){GUI.DrawTexture(new Rect(Screen.width/2 + 76, Screen.height/2 + 110, 45, 45), buttonHighlight, ScaleMode.ScaleToFit, true, 0);}
+				if (selectedAmmo == 1){GUI.DrawTexture(new Rect(Screen.width/2 + 141, Screen.height/2 + 110, 45, 45), buttonHighlight, ScaleMode.ScaleToFit, true, 0);}
+				if (selectedAmmo == 2){GUI.DrawTexture(new Rect(Screen.width/2 + 206, Screen.height/2 + 110, 45, 45), buttonHighlight, ScaleMode.ScaleToFit, true, 0);}
 
 			// Page_00_Icon is always drawn as the base, and the icon for the current SlideState is
 			// drawn over it. The side tabs show which directions still have a page, from 0 to 3.
-			GUI.DrawTexture(new Rect((int)(Screen.width/2)- 150 , Screen.height - 100, 300, 100), Page_00_Icon, ScaleMode.ScaleToFit, true, 0);
+			GUI.DrawTexture(new Rect(Screen.width/2- 150 , Screen.height - 100, 300, 100), Page_00_Icon, ScaleMode.ScaleToFit, true, 0);
 			//set icons here
 			if (SlideState == 0){
-				GUI.DrawTexture(new Rect((int)(Screen.width/2)- 150 , Screen.height - 100, 300, 100), Page_01_Icon, ScaleMode.ScaleToFit, true, 0);
-				GUI.DrawTexture(new Rect(Screen.width - 100, (int)(Screen.height/2) - 150, 100, 300), LevelsTabRight, ScaleMode.ScaleToFit, true, 0);
+				GUI.DrawTexture(new Rect(Screen.width/2- 150 , Screen.height - 100, 300, 100), Page_01_Icon, ScaleMode.ScaleToFit, true, 0);
+				GUI.DrawTexture(new Rect(Screen.width - 100, Screen.height/2 - 150, 100, 300), LevelsTabRight, ScaleMode.ScaleToFit, true, 0);
 			}
 			if (SlideState == 1){
-				GUI.DrawTexture(new Rect((int)(Screen.width/2) -150 , Screen.height - 100, 300, 100), Page_02_Icon, ScaleMode.ScaleToFit, true, 0);
-				GUI.DrawTexture(new Rect(0, (int)(Screen.height/2) - 150, 100, 300), InstructionsTabLeft, ScaleMode.ScaleToFit, true, 0);
-				GUI.DrawTexture(new Rect(Screen.width - 100, (int)(Screen.height/2) - 150, 100, 300), LevelsTabRight, ScaleMode.ScaleToFit, true, 0);
+				GUI.DrawTexture(new Rect(Screen.width/2 -150 , Screen.height - 100, 300, 100), Page_02_Icon, ScaleMode.ScaleToFit, true, 0);
+				GUI.DrawTexture(new Rect(0, Screen.height/2 - 150, 100, 300), InstructionsTabLeft, ScaleMode.ScaleToFit, true, 0);
+				GUI.DrawTexture(new Rect(Screen.width - 100, Screen.height/2 - 150, 100, 300), LevelsTabRight, ScaleMode.ScaleToFit, true, 0);
 			}
 			if (SlideState == 2){
-				GUI.DrawTexture(new Rect((int)(Screen.width/2) - 150 , Screen.height - 100, 300, 100), Page_03_Icon, ScaleMode.ScaleToFit, true, 0);
-				GUI.DrawTexture(new Rect(0, (int)(Screen.height/2) - 150, 100, 300), LevelsTabLeft, ScaleMode.ScaleToFit, true, 0);
-				GUI.DrawTexture(new Rect(Screen.width - 100, (int)(Screen.height/2) - 150, 100, 300), LevelsTabRight, ScaleMode.ScaleToFit, true, 0);
+				GUI.DrawTexture(new Rect(Screen.width/2 - 150 , Screen.height - 100, 300, 100), Page_03_Icon, ScaleMode.ScaleToFit, true, 0);
+				GUI.DrawTexture(new Rect(0, Screen.height/2 - 150, 100, 300), LevelsTabLeft, ScaleMode.ScaleToFit, true, 0);
+				GUI.DrawTexture(new Rect(Screen.width - 100, Screen.height/2 - 150, 100, 300), LevelsTabRight, ScaleMode.ScaleToFit, true, 0);
 			}
 			if (SlideState == 3){
-				GUI.DrawTexture(new Rect((int)(Screen.width/2) - 150, Screen.height - 100, 300, 100), Page_04_Icon, ScaleMode.ScaleToFit, true, 0);
-				GUI.DrawTexture(new Rect(0, (int)(Screen.height/2) - 150, 100, 300), LevelsTabLeft, ScaleMode.ScaleToFit, true, 0);
+				GUI.DrawTexture(new Rect(Screen.width/2 - 150, Screen.height - 100, 300, 100), Page_04_Icon, ScaleMode.ScaleToFit, true, 0);
+				GUI.DrawTexture(new Rect(0, Screen.height/2 - 150, 100, 300), LevelsTabLeft, ScaleMode.ScaleToFit, true, 0);
 			}
 		
 		GUI.skin = GUISkinForLvlSelect;		
 		
 		// The instructions page sits one screen width to the left of the first level page. It is
 		// reached at SlideState 0, when hSliderValue has moved right by one width.
-		GUILayout.BeginArea(new Rect (hSliderValue - Screen.width - 50, (int)(Screen.height/2) - 100, 500, 200));
+		GUILayout.BeginArea(new Rect (hSliderValue - Screen.width - 50, Screen.height/2 - 100, 500, 200));
 		GUILayout.BeginHorizontal();
 		
 					if (selectedGameVersion == "AR"){
@@ -483,7 +480,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 		// Levels 1 to 10 are drawn in two rows of five: this row sits at height/2 - 84 and the
 		// next at height/2, both 84 high. Pages of ten follow at offsets of 0, one and two screen
 		// widths from hSliderValue.
-		GUILayout.BeginArea(new Rect (hSliderValue - 50, (int)(Screen.height/2) - 84, 500, 84));
+		GUILayout.BeginArea(new Rect (hSliderValue - 50, Screen.height/2 - 84, 500, 84));
 		GUILayout.BeginHorizontal();
 		// Level 1 needs a count of 0 or more, and level n needs a count of at least n. A count of
 		// 0 and a count of 1 therefore both open only the first level.
@@ -667,7 +664,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 		GUILayout.EndHorizontal();
 		GUILayout.EndArea();
 		
-		GUILayout.BeginArea(new Rect (hSliderValue - 50, (int)(Screen.height/2) , 500, 84));
+		GUILayout.BeginArea(new Rect (hSliderValue - 50, Screen.height/2 , 500, 84));
 		GUILayout.BeginHorizontal();
 		///START OF LEVEL ICONS 6-10
 		#region SIXTH LEVEL
@@ -850,7 +847,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 		
 		// This is the second level page, drawn one screen width to the right and shown at
 		// SlideState 2.
-		GUILayout.BeginArea(new Rect (hSliderValue + Screen.width - 50, (int)(Screen.height/2) - 84, 500, 84));
+		GUILayout.BeginArea(new Rect (hSliderValue + Screen.width - 50, Screen.height/2 - 84, 500, 84));
 		GUILayout.BeginHorizontal();
 		///START OF LEVEL ICONS 11-15
 		#region ELLEVENTH LEVEL
@@ -1030,7 +1027,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 		GUILayout.EndHorizontal();
 		GUILayout.EndArea();
 		
-		GUILayout.BeginArea(new Rect (hSliderValue + Screen.width - 50, (int)(Screen.height/2), 500, 84));
+		GUILayout.BeginArea(new Rect (hSliderValue + Screen.width - 50, Screen.height/2, 500, 84));
 		GUILayout.BeginHorizontal();
 		///START OF LEVEL ICONS 16-20
 		#region SIXTEENTH LEVEL
@@ -1212,7 +1209,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 		
 		// This is the third level page, drawn two screen widths to the right and shown at
 		// SlideState 3.
-		GUILayout.BeginArea(new Rect (hSliderValue + Screen.width + Screen.width - 50, (int)(Screen.height/2) - 84, 500, 84));
+		GUILayout.BeginArea(new Rect (hSliderValue + Screen.width + Screen.width - 50, Screen.height/2 - 84, 500, 84));
 		GUILayout.BeginHorizontal();
 		///START OF LEVEL ICONS 21-25
 		#region TWENTYFIRST LEVEL
@@ -1392,7 +1389,7 @@ public class Menu_lvl_Select : MonoBehaviour {
 		GUILayout.EndHorizontal();
 		GUILayout.EndArea();
 		
-		GUILayout.BeginArea(new Rect (hSliderValue + Screen.width + Screen.width - 50, (int)(Screen.height/2), 500, 84));
+		GUILayout.BeginArea(new Rect (hSliderValue + Screen.width + Screen.width - 50, Screen.height/2, 500, 84));
 		GUILayout.BeginHorizontal();
 		///START OF LEVEL ICONS 26-30
 		#region TWENTYSIXTH LEVEL
