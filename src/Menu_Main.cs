@@ -3,7 +3,7 @@ using UnityEngine;
 public class Menu_Main : MonoBehaviour {
 	
 	public GUISkin	mySkin;
-	public object LevelCarrierObject;
+	public GameObject LevelCarrierObject;
 	
 	public GameObject CameraObject;
 
@@ -16,7 +16,7 @@ public class Menu_Main : MonoBehaviour {
 		// Removes any LevelCarrier kept from an earlier run, so level selection starts from fresh
 		// saved progress.
 		LevelCarrierObject = GameObject.Find("LevelCarrier");
-		Destroy ((Object)LevelCarrierObject);
+		Destroy (LevelCarrierObject);
 	
 	}	
 	
